@@ -1,0 +1,10 @@
+// Stands in for the phone's share sheet: writes one line with what would be shared.
+using UnityEngine;
+
+public static class SocialNetworks
+{
+    public static void ShareURL(string title, string url)
+    {
+        Debug.Log("Share: " + title + " " + url);
+    }
+}
