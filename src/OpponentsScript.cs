@@ -22,11 +22,11 @@ public class OpponentsScript : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("GameStatus") == 0)
 			if (obj.gameObject.tag == "EndPoint" && !isGameOver) {
 				print ("EndPoint");
-				if (obj.gameObject.tag == "Opponent1") {
+				if (gameObject.tag == "Opponent1") {
 
 					isGameOver = true;
 					PlayerPrefs.SetInt ("GameStatus", 1);
-					Invoke ("LevleFailed1", 1f);
+					Invoke ("LevleFailed", 1f);
 					print ("opponent1");
 
 				}

@@ -53,6 +53,19 @@ public class RaceTests
     }
 
     [Fact]
+    public void Opponent1FinishingFirstFailsTheRace()
+    {
+        Play.Start("GamePlay");
+        Play.Do("wait 3.5", "trigger Opponent1 End1", "wait 0.5", "trigger Player End1", "wait 0.6");
+        Assert.True(Play.Shown("GameFailed"));
+        Assert.Equal(1f, Time.timeScale);
+        Play.Do("wait 0.3");
+        Assert.Equal(0f, Time.timeScale);
+        Assert.False(Play.Shown("PSystem"));
+        Assert.False(Play.Shown("GameComplete"));
+    }
+
+    [Fact]
     public void Opponent2FinishingFirstFailsTheRace()
     {
         Play.Start("GamePlay");
