@@ -402,7 +402,7 @@ public class GamePlay : MonoBehaviour {
     }
     public void LevelSelection(int LevelNum)
     {
-        Level = LevelNum;
+        Level = GameMenu.Level = LevelNum;
         PlayerPrefs.SetString("LoadLevelName", "GamePlay");
 		showLoadingLevels();
 		Invoke("LoadLevel",2);

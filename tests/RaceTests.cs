@@ -123,4 +123,15 @@ public class RaceTests
         Assert.True(Play.Shown("LevelSelection"));
         Assert.False(Play.Shown("MenuPenal"));
     }
+
+    [Fact]
+    public void LevelChosenInTheRaceIsTheOneThatLoads()
+    {
+        Play.Start("GamePlay");
+        Play.Do("wait 3.5", "click GamePlay LevelSelection 3", "wait 2.1");
+        Assert.Equal("GamePlay", Play.Scene);
+        Assert.True(Play.Shown("Start3"));
+        Assert.True(Play.Shown("End3"));
+        Assert.Equal(Play.Find("Start3").transform.position, Play.Find("Player").transform.position);
+    }
 }
