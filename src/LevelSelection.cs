@@ -9,10 +9,10 @@ public class LevelSelection : MonoBehaviour {
     // Use this for initialization
     void Start () {
         // "levels" holds the highest unlocked index, so a value of 0 still opens the first button.
-        // LevelsToUnlock needs unlockedLevels + 1 items.
+        // The loop also stops at the end of LevelsToUnlock, once the last level is completed.
         unlockedLevels = PlayerPrefs.GetInt("levels");
         
-        for (int i = 0; i <= unlockedLevels; i++)
+        for (int i = 0; i <= unlockedLevels && i < LevelsToUnlock.Count; i++)
         {
             LevelsToUnlock[i].GetComponent<UnityEngine.UI.Button>().interactable = true;
         }

@@ -116,6 +116,26 @@ public class MenuTests
     }
 
     [Fact]
+    public void LevelButtonsOpenUpToTheUnlockedLevel()
+    {
+        Play.Start("GameLiveMenu");
+        PlayerPrefs.SetInt("levels", 6);
+        Play.Do("click GameMenu Buttons CycleRed", "wait 0.02");
+        for (int i = 1; i <= 6; i++)
+        {
+            Assert.True(Play.Find("Level" + i).GetComponent<Button>().interactable);
+        }
+        Assert.DoesNotContain("Error:", Play.Output.ToString());
+        Play.Start("GameLiveMenu");
+        PlayerPrefs.SetInt("levels", 2);
+        Play.Do("click GameMenu Buttons CycleRed", "wait 0.02");
+        for (int i = 1; i <= 6; i++)
+        {
+            Assert.Equal(i <= 3, Play.Find("Level" + i).GetComponent<Button>().interactable);
+        }
+    }
+
+    [Fact]
     public void LoadingScreenGoesOnToTheMenuAfterASecond()
     {
         Play.Start("GameMenu");
