@@ -4,11 +4,6 @@ using Xunit;
 
 public class MenuTests
 {
-    static string Text(string name)
-    {
-        return Play.Find(name).GetComponent<Text>().text;
-    }
-
     [Fact]
     public void SplashLoadsTheNextSceneThenRemovesItself()
     {
@@ -19,7 +14,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void MainMenuSoundExitBoxAndNextScene()
+    public void MainMenuSoundClickExitBoxAndNextScene()
     {
         Play.Start("MainMenu");
         Play.Do("click MainMenuCanvas Sound");
@@ -32,6 +27,8 @@ public class MenuTests
         Assert.True(Play.Shown("Exit_box"));
         Play.Do("key Escape");
         Assert.False(Play.Shown("Exit_box"));
+        Play.Do("click GUISounds ButtonClicked");
+        Assert.Contains("AudioSource.Play: ButtonClick", Play.Output.ToString());
         Play.Do("click MainMenuCanvas ExitYes");
         Assert.False(PlayerPrefs.HasKey("sound"));
         Assert.True(Engine.quit);
@@ -50,12 +47,12 @@ public class MenuTests
         Assert.False(Play.Shown("Vehicle1"));
         Play.Do("click Shop GetFreeCoins", "click Shop BuyThisItem");
         Assert.Equal(1, PlayerPrefs.GetInt("Truck2Avialable"));
-        Assert.Equal("9700", Text("Coins"));
+        Assert.Equal("9700", Play.Text("Coins"));
         Assert.False(Play.Shown("ShopFeatures"));
         Play.Do("click Shop ResetAll", "click Shop Next_Vehicle", "click Shop BuyThisItem");
         Assert.Equal(0, PlayerPrefs.GetInt("Truck3Avialable"));
-        Assert.Equal("0", Text("Coins"));
-        Assert.Equal("500", Text("Price"));
+        Assert.Equal("0", Play.Text("Coins"));
+        Assert.Equal("500", Play.Text("Price"));
         Play.Do("click Shop GoToNextScene");
         Assert.Equal(0, PlayerPrefs.GetInt("Truck2Avialable"));
         Assert.Equal("GameLiveMenu", Play.Scene);

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -38,6 +39,11 @@ static class Play
     {
         GameObject o = Find(name);
         return o != null && o.activeInHierarchy;
+    }
+
+    public static string Text(string name)
+    {
+        return Find(name).GetComponent<Text>().text;
     }
 
     public static string Scene

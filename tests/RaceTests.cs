@@ -1,27 +1,21 @@
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 public class RaceTests
 {
-    static string Text(string name)
-    {
-        return Play.Find(name).GetComponent<Text>().text;
-    }
-
     [Fact]
     public void CountdownThenTheRaceRunsOnTheChosenCycle()
     {
         Play.Start("GamePlay");
         GameMenu.Cycle = 2;
         Play.Do("wait 0.2");
-        Assert.Equal("3", Text("Countdown"));
+        Assert.Equal("3", Play.Text("Countdown"));
         Play.Do("wait 1");
-        Assert.Equal("2", Text("Countdown"));
+        Assert.Equal("2", Play.Text("Countdown"));
         Play.Do("wait 0.6");
-        Assert.Equal("1", Text("Countdown"));
+        Assert.Equal("1", Play.Text("Countdown"));
         Play.Do("wait 0.6");
-        Assert.Equal("GO", Text("Countdown"));
+        Assert.Equal("GO", Play.Text("Countdown"));
         Assert.False(Play.Shown("HUD"));
         Play.Do("wait 0.8");
         Assert.True(Play.Shown("HUD"));
@@ -29,9 +23,9 @@ public class RaceTests
         Assert.True(Play.Find("Opponent1").GetComponent<hoMove>().enabled);
         Assert.True(Play.Find("Opponent2").GetComponent<hoMove>().enabled);
         Assert.True(Play.Find("StartGate").GetComponent<Animator>().enabled);
-        Assert.Equal("3:00", Text("Clock"));
+        Assert.Equal("3:00", Play.Text("Clock"));
         Play.Do("wait 1");
-        Assert.Equal("2:59", Text("Clock"));
+        Assert.Equal("2:59", Play.Text("Clock"));
         Assert.True(Play.Shown("CycleBlue"));
         Assert.False(Play.Shown("CycleRed"));
     }
@@ -83,7 +77,7 @@ public class RaceTests
         Play.Do("wait 185");
         Assert.True(Play.Shown("TimeupFail"));
         Assert.Equal(0f, Time.timeScale);
-        Assert.Equal("0:01", Text("Clock"));
+        Assert.Equal("0:01", Play.Text("Clock"));
     }
 
     [Fact]

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 public class RuleTests
@@ -34,7 +33,7 @@ public class RuleTests
         Play.Do("wait 3.5");
         Play.Find("GamePlay").GetComponent<GamePlay>().timer = 125.01f;
         Play.Do("wait 0.02");
-        Assert.Equal("2:05", Play.Find("Clock").GetComponent<Text>().text);
+        Assert.Equal("2:05", Play.Text("Clock"));
     }
 
     [Fact]
