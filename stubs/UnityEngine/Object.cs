@@ -60,7 +60,6 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform { get { return gameObject.transform; } }
-        public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
         public T GetComponent<T>()
         {
             return gameObject.GetComponent<T>();
