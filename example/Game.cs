@@ -87,17 +87,18 @@ public static partial class Game
         foreach (MonoBehaviour m in target.components.OfType<MonoBehaviour>())
         {
             MethodInfo info = m.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly);
-            if (info == null || info.GetParameters().Length > 1) continue;
+            ParameterInfo[] parameters = info?.GetParameters();
+            if (info == null || parameters.Length > 1) continue;
             object[] args = null;
-            if (info.GetParameters().Length == 1)
+            if (parameters.Length == 1)
             {
                 try
                 {
-                    args = new[] { Convert.ChangeType(arg, info.GetParameters()[0].ParameterType, CultureInfo.InvariantCulture) };
+                    args = new[] { Convert.ChangeType(arg, parameters[0].ParameterType, CultureInfo.InvariantCulture) };
                 }
                 catch (Exception)
                 {
-                    Console.WriteLine(m.GetType().Name + "." + method + " takes a " + info.GetParameters()[0].ParameterType.Name);
+                    Console.WriteLine(m.GetType().Name + "." + method + " takes a " + parameters[0].ParameterType.Name);
                     return;
                 }
             }
