@@ -306,6 +306,7 @@ public class GameMenu : MonoBehaviour{
             else if (!MenuPenal.activeSelf && !LevelSelection.activeSelf)
             {
                 MenuPenal.SetActive(true);
+                CycleSelection.SetActive(false);
                 LevelSelection.SetActive(false);
                 ExitPenal.SetActive(false);
             }
