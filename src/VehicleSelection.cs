@@ -70,7 +70,7 @@ public class VehicleSelection : MonoBehaviour {
 				StatsImg [i].SetActive (false);
 			}
 		}
-		Coins.text = string.Empty + PlayerPrefs.GetInt ("EarnedCoins").ToString();
+		Coins.text = PlayerPrefs.GetInt ("EarnedCoins").ToString();
 	}
 
 	///<summary
@@ -86,7 +86,7 @@ public class VehicleSelection : MonoBehaviour {
 		else
 		{
 			ShopFeatures.SetActive (true);
-			Price.text = string.Empty + Prices [CurrentVehicle].ToString();
+			Price.text = Prices [CurrentVehicle].ToString();
 
 		}
 
@@ -199,7 +199,7 @@ public class VehicleSelection : MonoBehaviour {
 		{
 			IsBought [CurrentVehicle] = 1;
 			PlayerPrefs.SetInt ("EarnedCoins", PlayerPrefs.GetInt ("EarnedCoins") - Prices [CurrentVehicle]);				
-			Coins.text = string.Empty + PlayerPrefs.GetInt ("EarnedCoins").ToString();
+			Coins.text = PlayerPrefs.GetInt ("EarnedCoins").ToString();
 			// Ownership is saved at once, together with the reduced coin balance.
 			PlayerPrefs.SetInt("Truck2Avialable",IsBought[1]);
 			PlayerPrefs.SetInt("Truck3Avialable",IsBought[2]);
@@ -216,7 +216,7 @@ public class VehicleSelection : MonoBehaviour {
 	{
 
 		PlayerPrefs.SetInt("EarnedCoins", 0);
-		Coins.text = string.Empty + PlayerPrefs.GetInt ("EarnedCoins").ToString();
+		Coins.text = PlayerPrefs.GetInt ("EarnedCoins").ToString();
 		// Only the coins are saved here. The cleared ownership flags reach PlayerPrefs when a
 		// scene change writes IsBought back.
 		IsBought [1] = 0;
@@ -238,7 +238,7 @@ public class VehicleSelection : MonoBehaviour {
 		
 		// The balance is set to 10000 rather than added to.
 		PlayerPrefs.SetInt("EarnedCoins", 10000);
-		Coins.text = string.Empty + PlayerPrefs.GetInt ("EarnedCoins").ToString();
+		Coins.text = PlayerPrefs.GetInt ("EarnedCoins").ToString();
 		PlayerPrefs.Save ();
 
 	}
